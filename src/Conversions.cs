@@ -20,7 +20,7 @@ namespace RevitPlugin
         /// Returns all library paths currently stored in Revit.ini </summary>
         public static IEnumerable<string> GetLibraryPaths(Document document)
         {
-            return document.Application.GetLibraryPaths().Keys;
+            return document.Application.GetLibraryPaths().Values;
         }
 
         /// <summary>

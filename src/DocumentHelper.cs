@@ -36,6 +36,18 @@ namespace RevitPlugin
         }
 
         /// <summary>
+        /// Get views of a class for the document, templates left out
+        /// </summary>
+        /// <param name="doc">Revit document</param>
+        /// <param name="viewType">view type, or null for all</param>
+        /// <returns>List of views</returns>
+        public static List<T> GetViews<T>(Document doc, ViewType? viewType) where T : View
+        {
+            return new FilteredElementCollector(doc).OfClass(typeof(T)).Cast<T>()
+                .Where(view => !view.IsTemplate && (!viewType.HasValue || view.ViewType == viewType.Value)).ToList();
+        }
+
+        /// <summary>
         /// Get visible 3D views for the dcoument.
         /// </summary>
         /// <param name="document">Revit document</param>
