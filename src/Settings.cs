@@ -101,7 +101,7 @@ namespace RevitPlugin
             {
                 Type type = GetTypeFromAssembly();
 
-                ConstructorInfo info = type.GetConstructor(new Type[] { });
+                ConstructorInfo info = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[] { }, null);
                 Settings defaultSettings = info.Invoke(new object[] { }) as Settings;
 
                 string file = File.Exists(CustomFile) ? CustomFile : BaseFile;
