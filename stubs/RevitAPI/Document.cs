@@ -13,7 +13,7 @@ namespace Autodesk.Revit.DB
 
     public class Document
     {
-        private readonly List<Element> elements = new List<Element>();
+        internal readonly List<Element> Elements = new List<Element>();
 
         /// <summary>
         /// Opens a document in the application: a project, or a family document </summary>
@@ -34,22 +34,20 @@ namespace Autodesk.Revit.DB
         public BindingMap ParameterBindings { get; } = new BindingMap();
         public Settings Settings { get; } = new Settings();
 
-        internal IEnumerable<Element> Elements { get { return elements; } }
-
         /// <summary>
         /// Adds an element to the document and gives it its id </summary>
         public T Add<T>(T element) where T : Element
         {
             element.Document = this;
-            element.Id = new ElementId(elements.Count + 1);
+            element.Id = new ElementId(Elements.Count + 1);
             element.UniqueId = element.UniqueId ?? Guid.NewGuid().ToString();
-            elements.Add(element);
+            Elements.Add(element);
             return element;
         }
 
         public Element GetElement(ElementId id)
         {
-            return elements.FirstOrDefault(e => e.Id.IntegerValue == id.IntegerValue);
+            return Elements.FirstOrDefault(e => e.Id.IntegerValue == id.IntegerValue);
         }
 
         /// <summary>
@@ -172,16 +170,17 @@ namespace Autodesk.Revit.DB
         {
             get
             {
-                var map = new ParameterMap(Parameters);
-                if (Document == null) return map;
+                var parameters = new List<Parameter>(Parameters);
+                if (Document == null) return new ParameterMap(parameters);
                 var it = Document.ParameterBindings.ForwardIterator();
                 while (it.MoveNext())
                 {
                     var binding = it.Current as ElementBinding;
+                    // every ParameterType of this stand-in is a measured number
                     if (binding != null && binding.Categories.Contains(Category))
-                        map.Add(new Parameter(it.Key, StorageType.Double));
+                        parameters.Add(new Parameter(it.Key, StorageType.Double));
                 }
-                return map;
+                return new ParameterMap(parameters);
             }
         }
     }

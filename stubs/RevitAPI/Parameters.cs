@@ -43,14 +43,9 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Parameter> parameters;
 
-        internal ParameterMap(IEnumerable<Parameter> parameters)
+        internal ParameterMap(List<Parameter> parameters)
         {
-            this.parameters = parameters.ToList();
-        }
-
-        internal void Add(Parameter parameter)
-        {
-            parameters.Add(parameter);
+            this.parameters = parameters;
         }
 
         public bool Contains(string name)

@@ -42,7 +42,7 @@ namespace RevitPlugin.Tests
         public void GetViewParameters_lists_named_parameters_and_honours_its_skip_flags()
         {
             var view = new View();
-            var external = new DefinitionFile().Groups.Create("General").Definitions.Create(new ExternalDefinitionCreationOptions("Count", ParameterType.Number));
+            var external = External("Count");
             view.Parameters.Add(new Parameter(Internal("Name"), StorageType.String, "Level 1"));
             view.Parameters.Add(new Parameter(Internal("Phase"), StorageType.ElementId, new ElementId(3)) { IsReadOnly = true });
             view.Parameters.Add(new Parameter(Internal("Detail Level"), StorageType.Integer, 3, "Fine"));
@@ -99,7 +99,7 @@ namespace RevitPlugin.Tests
         public void GetParameterValue_formats_each_storage_type()
         {
             var material = doc.Add(new Material { Name = "Steel" });
-            var external = new DefinitionFile().Groups.Create("General").Definitions.Create(new ExternalDefinitionCreationOptions("Count", ParameterType.Number));
+            var external = External("Count");
 
             Assert.Equal("1,250.5", Value(new Parameter(Internal("Length"), StorageType.Double, 1250.5, "Länge: 1,250.5 mm")));
             Assert.Equal("0.25", Value(new Parameter(Internal("Length"), StorageType.Double, 0.25)));
@@ -195,6 +195,11 @@ namespace RevitPlugin.Tests
         private static InternalDefinition Internal(string name, ParameterType type = ParameterType.Number)
         {
             return new InternalDefinition(name, type);
+        }
+
+        private static Definition External(string name)
+        {
+            return new DefinitionFile().Groups.Create("General").Definitions.Create(new ExternalDefinitionCreationOptions(name, ParameterType.Number));
         }
 
         private string Value(Parameter parameter)
