@@ -237,7 +237,14 @@ namespace RevitPlugin
         {
             if (str == null) return null;
             str = str.Replace("\x1F", "");       // remove unit separators at 0x1F
-            return XmlConvert.VerifyXmlChars(str);
+            try
+            {
+                return XmlConvert.VerifyXmlChars(str);
+            }
+            catch (XmlException)
+            {
+                return string.Empty;
+            }
         }
 
         /// <summary>
@@ -531,7 +538,13 @@ namespace RevitPlugin
             FamilyParameter parameterExists = familyManager.get_Parameter(pname);
             if (parameterExists == null)
             {
-                parameterExists = familyManager.AddParameter(pname, group, ptype, inst);
+                using (var transaction = new Transaction(fd, "Add family parameter"))
+                {
+                    transaction.Start();
+                    parameterExists = familyManager.AddParameter(pname, group, ptype, inst);
+                    transaction.Commit();
+                }
+                fd.LoadFamily(document);
             }
             return parameterExists;
         }

@@ -22,7 +22,7 @@ namespace Autodesk.Revit.DB
             Application = application;
             Title = title;
             application.Documents.Add(this);
-            if (isFamilyDocument) FamilyManager = new FamilyManager();
+            if (isFamilyDocument) FamilyManager = new FamilyManager(this);
             else ProjectInformation = Add(new ProjectInfo());
         }
 
@@ -31,6 +31,7 @@ namespace Autodesk.Revit.DB
         public View ActiveView { get; set; }
         public ProjectInfo ProjectInformation { get; }
         public FamilyManager FamilyManager { get; }
+        public bool IsModifiable { get; internal set; }
         public BindingMap ParameterBindings { get; } = new BindingMap();
         public Settings Settings { get; } = new Settings();
 
@@ -51,10 +52,23 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>
-        /// The family's own document, the same one each time </summary>
+        /// A new copy of the family's document: its changes reach the family only when loaded back </summary>
         public Document EditFamily(Family family)
         {
-            return family.FamilyDocument ?? (family.FamilyDocument = new Document(Application, family.Name, true));
+            var familyDocument = new Document(Application, family.Name, true);
+            familyDocument.FamilyManager.Parameters.AddRange(family.FamilyParameters);
+            return familyDocument;
+        }
+
+        /// <summary>
+        /// Loads this family document into the target, over the family of the same name there </summary>
+        public Family LoadFamily(Document targetDocument)
+        {
+            var family = targetDocument.Elements.OfType<Family>().FirstOrDefault(f => f.Name == Title)
+                ?? targetDocument.Add(new Family { Name = Title });
+            family.FamilyParameters.Clear();
+            family.FamilyParameters.AddRange(FamilyManager.Parameters);
+            return family;
         }
 
         public bool LoadFamily(string filename)
@@ -73,10 +87,16 @@ namespace Autodesk.Revit.DB
 
     public class Transaction : IDisposable
     {
-        public Transaction(Document document, string name) { }
-        public void Start() { }
-        public void Commit() { }
-        public void Dispose() { }
+        private readonly Document document;
+
+        public Transaction(Document document, string name)
+        {
+            this.document = document;
+        }
+
+        public void Start() { document.IsModifiable = true; }
+        public void Commit() { document.IsModifiable = false; }
+        public void Dispose() { document.IsModifiable = false; }
     }
 
     public class Settings
@@ -189,7 +209,7 @@ namespace Autodesk.Revit.DB
 
     public class Family : Element
     {
-        internal Document FamilyDocument;
+        internal readonly List<FamilyParameter> FamilyParameters = new List<FamilyParameter>();
     }
 
     public class FamilySymbol : ElementType

@@ -263,17 +263,26 @@ namespace Autodesk.Revit.DB
 
     public class FamilyManager
     {
-        private readonly List<FamilyParameter> parameters = new List<FamilyParameter>();
+        internal readonly List<FamilyParameter> Parameters = new List<FamilyParameter>();
+        private readonly Document document;
+
+        internal FamilyManager(Document document)
+        {
+            this.document = document;
+        }
 
         public FamilyParameter get_Parameter(string name)
         {
-            return parameters.FirstOrDefault(p => p.Definition.Name == name);
+            return Parameters.FirstOrDefault(p => p.Definition.Name == name);
         }
 
+        /// <summary>
+        /// Adds a parameter; the family document must be in a transaction </summary>
         public FamilyParameter AddParameter(string name, BuiltInParameterGroup group, ParameterType type, bool isInstance)
         {
+            if (!document.IsModifiable) throw new Exceptions.InvalidOperationException("The family document is not in a transaction.");
             var parameter = new FamilyParameter(new InternalDefinition(name, type));
-            parameters.Add(parameter);
+            Parameters.Add(parameter);
             return parameter;
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Xml;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using RevitPlugin;
@@ -122,11 +121,11 @@ namespace RevitPlugin.Tests
         }
 
         [Fact]
-        public void CatchChar_removes_unit_separators_and_refuses_characters_XML_refuses()
+        public void CatchChar_removes_unit_separators_and_defaults_to_empty_on_characters_XML_refuses()
         {
             Assert.Equal("12mm", DocumentHelper.CatchChar("12\x1Fmm"));
             Assert.Null(DocumentHelper.CatchChar(null));
-            Assert.Throws<XmlException>(() => DocumentHelper.CatchChar("a\x01b"));
+            Assert.Equal(string.Empty, DocumentHelper.CatchChar("a\x01b"));
         }
 
         [Fact]
@@ -168,6 +167,7 @@ namespace RevitPlugin.Tests
             Assert.Null(DocumentHelper.GetOrCreateProjectInformationParameter(doc.EditFamily(family), "Head", ParameterType.Length, true, Guid.NewGuid()));
             var familyParameter = DocumentHelper.GetOrCreateFamilyParameter(doc, family, "Power", ParameterType.Number, BuiltInParameterGroup.PG_DATA, true);
             Assert.Equal("Power", familyParameter.Definition.Name);
+            Assert.Same(familyParameter, doc.EditFamily(family).FamilyManager.get_Parameter("Power"));
             Assert.Same(familyParameter, DocumentHelper.GetOrCreateFamilyParameter(doc, family, "Power", ParameterType.Number, BuiltInParameterGroup.PG_DATA, true));
         }
 
