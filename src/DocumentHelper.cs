@@ -21,8 +21,7 @@ namespace RevitPlugin
         /// <returns>List of plan views</returns>
         public static List<View> GetFloorPlans(Document doc)
         {
-            var views = DocumentHelper.GetViews<View>(doc, ViewType.FloorPlan);
-            return views.ToList();
+            return DocumentHelper.GetViews<View>(doc, ViewType.FloorPlan);
         }
 
         /// <summary>
@@ -386,7 +385,6 @@ namespace RevitPlugin
             for (; it.MoveNext(); )
             {
                 Definition def = it.Key;
-                var ib = it.Current as ElementBinding;
 
                 if (def is InternalDefinition && !(def as InternalDefinition).IsValidObject) continue; // don't crash if parameter definition was deleted after binding :)
                 if (pname == def.Name
@@ -473,7 +471,6 @@ namespace RevitPlugin
                 for (; it.MoveNext(); )
                 {
                     Definition def = it.Key;
-                    var ib = it.Current as ElementBinding;
                     if (defInput.Name == def.Name
                         && defInput.ParameterType == def.ParameterType
                         )
