@@ -417,7 +417,7 @@ namespace RevitPlugin
             var categorySet = document.Application.Create.NewCategorySet();
             categorySet.Insert(category);
 
-            Definition parameterDefinitionNotExists = null;
+            Definition parameterDefinition = null;
             DefinitionBindingMapIterator it = document.ParameterBindings.ForwardIterator();
             for (; it.MoveNext(); )
             {
@@ -437,25 +437,25 @@ namespace RevitPlugin
                     }
 
                     foreach(Category cat in ib.Categories) categorySet.Insert(cat);
-                    parameterDefinitionNotExists = def;
+                    parameterDefinition = def;
                 }
             }
-            if (parameterDefinitionNotExists == null)
-                parameterDefinitionNotExists = RawCreateParameter(document, new UIApplication(document.Application), pname, ptype, visible, categorySet, BuiltInParameterGroup.PG_DATA, "General", shared, instanceparam, guid);
+            if (parameterDefinition == null)
+                parameterDefinition = RawCreateParameter(document, new UIApplication(document.Application), pname, ptype, visible, categorySet, BuiltInParameterGroup.PG_DATA, "General", shared, instanceparam, guid);
             else
             {
                 var bnd = (!instanceparam) ? document.Application.Create.NewTypeBinding(categorySet) : document.Application.Create.NewInstanceBinding(categorySet) as ElementBinding;
 
                 // Try to insert or re-insert categories
-                if (!document.ParameterBindings.Insert(parameterDefinitionNotExists, bnd))
+                if (!document.ParameterBindings.Insert(parameterDefinition, bnd))
                 {
-                    if(!document.ParameterBindings.ReInsert(parameterDefinitionNotExists, bnd))
+                    if(!document.ParameterBindings.ReInsert(parameterDefinition, bnd))
                         // https://forums.autodesk.com/t5/revit-api-forum/parameter-binding-insert-and-revit-api-params-ini/td-p/5346191
                         throw new Exception("Failed to reinsert parameter binding");
                 }
             }
-            if (instanceparam) SetSetAllowVaryBetweenGroups(document, parameterDefinitionNotExists, true);
-            return parameterDefinitionNotExists;
+            if (instanceparam) SetSetAllowVaryBetweenGroups(document, parameterDefinition, true);
+            return parameterDefinition;
         }
 
         public static void SetSetAllowVaryBetweenGroups(Document document, Definition defInput, bool varies)
@@ -506,16 +506,16 @@ namespace RevitPlugin
         public static Parameter GetOrCreateProjectInformationParameter(Document document, string pname, ParameterType ptype, bool visible, Guid guid)
         {
             if (IsFamilyDocument(document)) return null;
-            var parameterExists = GetProjectInformationParameter(document, pname);
-            if (parameterExists == null)
+            var parameter = GetProjectInformationParameter(document, pname);
+            if (parameter == null)
             {
                 var category = document.Settings.Categories[BuiltInCategory.OST_ProjectInformation];
                 var categoryBind = document.Application.Create.NewCategorySet();
                 categoryBind.Insert(category);
                 DocumentHelper.RawCreateParameter(document, new UIApplication(document.Application), pname, ptype, visible, categoryBind, BuiltInParameterGroup.PG_DATA, "General", false, true, guid);
-                parameterExists = GetProjectInformationParameter(document, pname);
+                parameter = GetProjectInformationParameter(document, pname);
             }
-            return parameterExists;
+            return parameter;
         }
 
         /// <summary>
@@ -532,18 +532,18 @@ namespace RevitPlugin
         {
             var fd = document.EditFamily(fam);
             FamilyManager familyManager = fd.FamilyManager;
-            FamilyParameter parameterExists = familyManager.get_Parameter(pname);
-            if (parameterExists == null)
+            FamilyParameter familyParameter = familyManager.get_Parameter(pname);
+            if (familyParameter == null)
             {
                 using (var transaction = new Transaction(fd, "Add family parameter"))
                 {
                     transaction.Start();
-                    parameterExists = familyManager.AddParameter(pname, group, ptype, inst);
+                    familyParameter = familyManager.AddParameter(pname, group, ptype, inst);
                     transaction.Commit();
                 }
                 fd.LoadFamily(document);
             }
-            return parameterExists;
+            return familyParameter;
         }
 
         /// <summary>
