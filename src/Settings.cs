@@ -151,7 +151,7 @@ namespace RevitPlugin
                         type = extType;
                         //Test default constructor - some classes implement such, but fail
                         ConstructorInfo info = extType.GetConstructor(new Type[] { });
-                        Settings defaultSettings = info.Invoke(new object[] { }) as Settings;
+                        info.Invoke(new object[] { });
                     }
                 }
                 catch (Exception)
@@ -195,10 +195,10 @@ namespace RevitPlugin
             Type baseType = GetTypeFromAssembly();
             FieldInfo[] fields = GetFields(baseType);
 
-            foreach (var key in fields)
+            foreach (var field in fields)
             {
-                string entryKey = key.Name;
-                object entryValue = key.GetValue(settings);
+                string entryKey = field.Name;
+                object entryValue = field.GetValue(settings);
 
                 if (!SettingEqual(baseType, baseSettings, entryKey, entryValue))
                 {
@@ -216,10 +216,10 @@ namespace RevitPlugin
         private bool SettingEqual(Type type, Settings settings, String inputKey, Object inputValue)
         {
             FieldInfo[] fields = GetFields(type);
-            foreach (FieldInfo f1 in fields)
+            foreach (FieldInfo field in fields)
             {
-                string key = f1.Name;
-                object val = f1.GetValue(settings);
+                string key = field.Name;
+                object val = field.GetValue(settings);
                 if (key == inputKey && (val == inputValue || (val != null && val.Equals(inputValue))))
                 {
                     return true;
