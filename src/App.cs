@@ -37,9 +37,9 @@ namespace RevitPlugin
             };
             GetPumpButton.LargeImage = GetPumpButton.Image;
 
-            RibbonPanel dorbeliabar = app.CreateRibbonPanel("Dorbelia");
-            dorbeliabar.AddItem(DorbeliaPCButton);
-            dorbeliabar.AddItem(GetPumpButton);
+            RibbonPanel dorbeliaPanel = app.CreateRibbonPanel("Dorbelia");
+            dorbeliaPanel.AddItem(DorbeliaPCButton);
+            dorbeliaPanel.AddItem(GetPumpButton);
         }
     }
 }
